@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[RequireComponent(typeof(Rigidbody2D))]
+public class Movement_RollerSkates : MonoBehaviour
+{
+    [SerializeField]
+    private float rampUp;
+    [SerializeField]
+    private float maxSpeedSqr;
+
+
+    Rigidbody2D rb;
+    MovementInput mi;
+    // Start is called before the first frame update
+    void Start()
+    {
+        rb = GetComponent<Rigidbody2D>();
+        mi = GetComponent<MovementInput>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        rb.velocity += rampUp * mi.GetMovementInput();
+        // The field holds a squared speed limit for comparison.
+        if(rb.velocity.sqrMagnitude > maxSpeedSqr)
+        {
+            // Rescales velocity to maxSpeedSqr itself, so the kept speed is the configured number,
+            // not its square root.
+            rb.velocity = rb.velocity.normalized * maxSpeedSqr;
+        }
+    }
+}
