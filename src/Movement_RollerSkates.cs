@@ -25,9 +25,7 @@ public class Movement_RollerSkates : MonoBehaviour
         // The field holds a squared speed limit for comparison.
         if(rb.velocity.sqrMagnitude > maxSpeedSqr)
         {
-            // Rescales velocity to maxSpeedSqr itself, so the kept speed is the configured number,
-            // not its square root.
-            rb.velocity = rb.velocity.normalized * maxSpeedSqr;
+            rb.velocity = rb.velocity.normalized * Mathf.Sqrt(maxSpeedSqr);
         }
     }
 }
