@@ -36,6 +36,11 @@ public class TitleSlideIn : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        if (Input.anyKeyDown && done)
+        {
+            fading = true;
+        }
+
         // This check runs before the one that sets fired, so the press that starts the slide does
         // not also snap it into place.
         if (Input.anyKeyDown && fired && !done)
@@ -59,11 +64,6 @@ public class TitleSlideIn : MonoBehaviour
             {
                 done = true;
             }
-        }
-
-        if (Input.anyKeyDown && done)
-        {
-            fading = true;
         }
 
         if (fading && fadeToBlack != null)
