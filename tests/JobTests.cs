@@ -112,7 +112,8 @@ public class JobTests {
         Assert.Equal("Sprinkler", Sprite("PartIcon"));
         Assert.Equal(new Vector2(-4.2f, -5.6f).x, Find("PartIcon").transform.position.x);
 
-        Find("Diver").transform.position = PlayerObject.transform.position;
+        Assert.True(RunUntil(() => Find("Flyer") != null, 1));
+        Find("Flyer").transform.position = PlayerObject.transform.position;
         Run(0.05f);
         Assert.Equal("Sprinkler", Sprite("Arms"));
         Assert.Null(Find("PartIcon"));
