@@ -180,9 +180,9 @@ public static class Scenes {
             GameObject flyer = Solid("Flyer", 0, 0, 0.8f, 0, false, spawner);
             Add<Enemy>(flyer, "_worth", 10);
             Add<LineEnemyMovement>(flyer, "_velocity", new Vector3(-1.5f * side, 0));
-            Add<EasyGeneric>(flyer, "_averagePeriod", 8, "_bullet", aimed);
+            Add<EasyGeneric>(flyer, "_averagePeriod", 20, "_bullet", aimed);
             flyer.SetActive(false);
-            Add<MultiSpawner>(spawner, "_delay", 1 + side * 0.5f, "_enemyCount", 6, "_enemy", flyer);
+            Add<MultiSpawner>(spawner, "_delay", 1 + side * 0.5f, "_enemyCount", 4, "_enemy", flyer);
         }
     }
 
@@ -192,7 +192,7 @@ public static class Scenes {
         var divers = new[] { -2.5f, 0, 2.5f }.Select(x => {
             GameObject diver = Enemy("Diver", x, 9, 0.9f, 2, 10);
             Add<ComeDown>(diver, "_startTime", 1, "_waitTime", 4, "_waitPos", new Vector3(x, 3), "_leaveVel", new Vector3(0, -1.5f));
-            Add<EasyRain>(diver, "_averagePeriod", 1.2f, "_multiAmount", 3, "_downVel", 0.05f, "_bullet", rain);
+            Add<EasyRain>(diver, "_averagePeriod", 2, "_multiAmount", 3, "_downVel", 0.05f, "_bullet", rain);
             return diver;
         }).ToArray();
         Add<DelayScripts>(new GameObject("WaveDelay"), "_delay", 8, "_events", divers);
