@@ -64,7 +64,7 @@ public class TentacleSwipe : MonoBehaviour
             Debug.Log(Vector3.Lerp(_startPos, _waitFirstPos, _time / _startTime));
             // Lerp clamps t to 1, so overshooting _startTime on the last frame still lands on the
             // wait point.
-            _rb.MovePosition(Vector3.Lerp(_startPos, _waitFirstPos, _time / _startTime) - transform.localPosition);
+            _rb.MovePosition(Vector3.Lerp(_startPos, _waitFirstPos, _time / _startTime));
             
             if (_time >= _startTime)
             {
@@ -90,7 +90,7 @@ public class TentacleSwipe : MonoBehaviour
                 from = _waitSecondPos;
             }
 
-            _rb.MovePosition(Vector3.Lerp(from, to, _time / _swipeTime) - transform.localPosition);
+            _rb.MovePosition(Vector3.Lerp(from, to, _time / _swipeTime));
 
             if(_time >= _swipeTime)
             {
@@ -102,7 +102,7 @@ public class TentacleSwipe : MonoBehaviour
         else
         {
             // Leave phase lasts _leaveTime seconds before the object is removed.
-            _rb.MovePosition(Time.deltaTime * _leaveVel);
+            _rb.MovePosition(transform.position + Time.deltaTime * _leaveVel);
             if(_time >= _leaveTime)
             {
                 Destroy(gameObject);

@@ -225,6 +225,10 @@ public class RuleTests {
         Assert.Equal(5, tentacle.transform.position.y, 2);
         Run(3.2f);
         Assert.Equal(3, tentacle.transform.position.x, 1);
-        Assert.True(RunUntil(() => tentacle == null, 12));
+        Assert.Equal(5, tentacle.transform.position.y, 2);
+        Run(7);
+        Assert.Equal(-3, tentacle.transform.position.x, 2);
+        Assert.InRange(tentacle.transform.position.y, 6, 10);
+        Assert.True(RunUntil(() => tentacle == null, 5));
     }
 }

@@ -29,8 +29,8 @@ namespace UnityEngine {
     public sealed class Rigidbody2D : Component {
         public Vector2 velocity;
 
-        /// <summary>Moves the body by offset: every caller passes the target less the current position.</summary>
-        public void MovePosition(Vector2 offset) => transform.position += (Vector3)offset;
+        /// <summary>Moves the body to a world position, at once.</summary>
+        public void MovePosition(Vector2 position) => transform.position = position;
     }
 
     /// <summary>Holds its settings; the chain moves with its parent and no joint is solved.</summary>
