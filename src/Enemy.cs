@@ -13,6 +13,7 @@ public class Enemy : MonoBehaviour
 
     [SerializeField] private bool _onlyBottom;
     private float _destroyImmunity = 2f;
+    private bool _killed;
 
     private void Awake()
     {
@@ -63,9 +64,9 @@ public class Enemy : MonoBehaviour
     {
         _health -= amount;
 
-        // Damage after death can call Kill again within the same frame, because Destroy only takes
-        // effect at the end of the frame.
-        if (_health <= 0)
+        // Destroy only takes effect at the end of the frame, so damage after death in the same
+        // frame must not call Kill again.
+        if (_health <= 0 && !_killed)
         {
             Kill();
         }
@@ -73,6 +74,7 @@ public class Enemy : MonoBehaviour
 
     private void Kill()
     {
+        _killed = true;
         _singleton.KillCounter.OnKill(transform.position, _worth);
         
         if (_sceneChanger != null)
