@@ -192,7 +192,7 @@ public static class Scenes {
         var divers = new[] { -2.5f, 0, 2.5f }.Select(x => {
             GameObject diver = Enemy("Diver", x, 9, 0.9f, 2, 10);
             Add<ComeDown>(diver, "_startTime", 1, "_waitTime", 4, "_waitPos", new Vector3(x, 3), "_leaveVel", new Vector3(0, -1.5f));
-            Add<EasyRain>(diver, "_averagePeriod", 2, "_multiAmount", 3, "_downVel", 0.05f, "_bullet", rain);
+            Add<EasyRain>(diver, "_averagePeriod", 6, "_multiAmount", 3, "_downVel", 0.05f, "_bullet", rain);
             return diver;
         }).ToArray();
         Add<DelayScripts>(new GameObject("WaveDelay"), "_delay", 8, "_events", divers);

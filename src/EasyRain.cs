@@ -49,11 +49,11 @@ public class EasyRain : MonoBehaviour {
                 b.GetComponent<LineBullet>().Vel =
                     _downVel * new Vector3(Mathf.Cos(ang), Mathf.Sin(ang));
 
-                // A new period is added for every bullet, so an n-bullet volley pushes the next
-                // attack about n periods away.
-                _timeToAttack += GeneratePeriod();
                 ang += _sepAngle;
             }
+
+            // One new period a volley, however many bullets it fires.
+            _timeToAttack += GeneratePeriod();
         }
     }
 }
