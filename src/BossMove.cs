@@ -48,7 +48,7 @@ public class BossMove : MonoBehaviour {
                 for (int i = 0; i < 9; i++) {
                     LineBullet b = Instantiate(_bulletOne);
                     b.transform.position = transform.position;
-                    b.GetComponent<LineBullet>().Vel = new Vector3(
+                    b.Vel = new Vector3(
                         0.1f * Mathf.Cos(ang), 0.1f * Mathf.Sin(ang));
 
                     ang += _attackOneAngleSep;

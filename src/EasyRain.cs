@@ -46,7 +46,7 @@ public class EasyRain : MonoBehaviour {
             for (int i = 0; i < _multiAmount; i++) {
                 LineBullet b = Instantiate(_bullet);
                 b.transform.position = transform.position;
-                b.GetComponent<LineBullet>().Vel =
+                b.Vel =
                     _downVel * new Vector3(Mathf.Cos(ang), Mathf.Sin(ang));
 
                 ang += _sepAngle;

@@ -81,7 +81,7 @@ public class Enemy : MonoBehaviour
         {
             // Spawns a scene changer with a 2.25 second timer, which is how a boss kill moves the
             // game to the next level.
-            Instantiate(_sceneChanger).GetComponent<SceneChanger>().Timer = 2.25f;
+            Instantiate(_sceneChanger).Timer = 2.25f;
         }
 
         Destroy(gameObject);
