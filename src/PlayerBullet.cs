@@ -18,7 +18,6 @@ public class PlayerBullet : MonoBehaviour
     void Start()
     {
         bb = GetComponent<BulletBounce>();
-        SpriteRenderer sr = GetComponent<SpriteRenderer>();
         currentPersistentDamageTickTimer = 0;
     }
 

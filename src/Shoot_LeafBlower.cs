@@ -41,16 +41,16 @@ public class Shoot_LeafBlower : MonoBehaviour
         if(currentCooldownTime <= 0)
         {
             randomlySetLeafToUse();
-            GameObject go = Instantiate(blownLeafProjectileToUse, transform.position, Quaternion.Euler(0, 0, 0));
+            Instantiate(blownLeafProjectileToUse, transform.position, Quaternion.Euler(0, 0, 0));
 
             // With projectileCountFromCenter 2 this makes 5 leaves in total.
             for (int i = 1; i <= projectileCountFromCenter; ++i)
             {
                 randomlySetLeafToUse();
-                go = Instantiate(blownLeafProjectileToUse, transform.position, Quaternion.Euler(0, 0, i * baseAngleInterval + Random.Range(-projectileSpread, projectileSpread)));
+                Instantiate(blownLeafProjectileToUse, transform.position, Quaternion.Euler(0, 0, i * baseAngleInterval + Random.Range(-projectileSpread, projectileSpread)));
 
                 randomlySetLeafToUse();
-                go = Instantiate(blownLeafProjectileToUse, transform.position, Quaternion.Euler(0, 0, -i * baseAngleInterval + Random.Range(-projectileSpread, projectileSpread)));
+                Instantiate(blownLeafProjectileToUse, transform.position, Quaternion.Euler(0, 0, -i * baseAngleInterval + Random.Range(-projectileSpread, projectileSpread)));
             }
             currentCooldownTime = cooldownTime;
         }

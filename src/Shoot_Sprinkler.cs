@@ -64,7 +64,7 @@ public class Shoot_Sprinkler : MonoBehaviour
     {
         if (currentCooldownTime <= 0)
         {
-            GameObject go = Instantiate(sprinklerProjectile, transform.position, Quaternion.Euler(0, 0, currentAngle));
+            Instantiate(sprinklerProjectile, transform.position, Quaternion.Euler(0, 0, currentAngle));
             // Fire rate on the return sweep is cooldownTime scaled by
             // goingRightCooldownDiscrepancy.
             if (goingRight)

@@ -30,7 +30,7 @@ public class Shoot_TennisBall : MonoBehaviour
         // Holding the key fires as soon as the cooldown ends.
         if (currentCooldownTime <= 0)
         {
-            GameObject go = Instantiate(tennisBallPrefab, transform.position, Quaternion.identity);
+            Instantiate(tennisBallPrefab, transform.position, Quaternion.identity);
             currentCooldownTime = cooldownTime;
         }
     }
