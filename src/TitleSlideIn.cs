@@ -68,12 +68,9 @@ public class TitleSlideIn : MonoBehaviour
 
         if (fading && fadeToBlack != null)
         {
-            if (fadeToBlack != null)
-            {
-                // Mathf.Lerp clamps, so the alpha reaches 1 after one second of fading.
-                fadeToBlack.color = new Color(fadeToBlack.color.r, fadeToBlack.color.g, fadeToBlack.color.b,
-                    Mathf.Lerp(0f, 1f, timer2));
-            }
+            // Mathf.Lerp clamps, so the alpha reaches 1 after one second of fading.
+            fadeToBlack.color = new Color(fadeToBlack.color.r, fadeToBlack.color.g, fadeToBlack.color.b,
+                Mathf.Lerp(0f, 1f, timer2));
             timer2 += Time.deltaTime;
         }
     }
