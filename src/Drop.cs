@@ -23,7 +23,7 @@ public class Drop : MonoBehaviour
     void Update()
     {
         // Starts rising at 0.15 per frame, decelerates, then falls at no more than 0.1 per frame.
-        vel = Mathf.Max(0-0.1f, vel - 0.35f * Time.deltaTime);
+        vel = Mathf.Max(-0.1f, vel - 0.35f * Time.deltaTime);
         transform.position += vel*Vector3.up;
     }
 

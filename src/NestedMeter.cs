@@ -39,7 +39,7 @@ public class NestedMeter : MonoBehaviour
         Vector3 localPos = transform.localPosition;
         // Shifts the bar so it grows from a fixed base; at percent 0.1 it sits at y 0.056, at 1.0
         // about 0.443.
-        localPos.y = (0.43f) * (percent - 0.1f) + 0.056f;
+        localPos.y = 0.43f * (percent - 0.1f) + 0.056f;
         transform.localPosition = localPos;
     }
 }

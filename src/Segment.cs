@@ -10,7 +10,7 @@ public class Segment : MonoBehaviour
 	/// <summary>
 	/// Degrees per radian, 180/π.
 	/// </summary>
-	private static float _radToDeg = 57.295776f;
+	private static float _radToDeg = 180 / Mathf.PI;
 
 	// Start is called before the first frame update
 	void Awake()
