@@ -50,7 +50,7 @@ public class Bomb_Chainsaw : MonoBehaviour
         }
     }
 
-    public float getCurrentCooldownTime() {
+    public float getCooldownProgress() {
         // Fill fraction from 0 just after firing to 1 when ready; it can exceed 1 by one frame's
         // overshoot, and cooldownTime of 0 divides by zero.
         return 1 - currentCooldownTime/cooldownTime;

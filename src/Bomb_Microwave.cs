@@ -47,7 +47,7 @@ public class Bomb_Microwave : MonoBehaviour
         }
     }
     
-    public float getCurrentCooldownTime() {
+    public float getCooldownProgress() {
         // Fill fraction from 0 just after firing to 1 when ready; a cooldownTime of 0 divides by
         // zero.
         return 1 - currentCooldownTime/cooldownTime;

@@ -39,7 +39,7 @@ public class Bomb_PeanutBrittle : MonoBehaviour
         }
     }
 
-    public float getCurrentCooldownTime() {
+    public float getCooldownProgress() {
         // Fill fraction from 0 right after firing to 1 when ready; a cooldownTime of 0 divides by
         // zero.
         return 1 - currentCooldownTime/cooldownTime;

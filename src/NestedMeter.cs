@@ -18,15 +18,15 @@ public class NestedMeter : MonoBehaviour
       {
         if (bc != null && bc.enabled)
         {
-            SetPercentage(bc.getCurrentCooldownTime());
+            SetPercentage(bc.getCooldownProgress());
         }
         else if (bm != null && bm.enabled)
         {
-            SetPercentage(bm.getCurrentCooldownTime());
+            SetPercentage(bm.getCooldownProgress());
         }
         else if (bpb != null && bpb.enabled)
         {
-            SetPercentage(bpb.getCurrentCooldownTime());
+            SetPercentage(bpb.getCooldownProgress());
         }
     }
 
