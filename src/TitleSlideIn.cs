@@ -16,7 +16,7 @@ public class TitleSlideIn : MonoBehaviour
     private bool fading;
     private bool done;
     private float timer;
-    private float timer2;
+    private float fadeTimer;
 
     [SerializeField]
     private SpriteRenderer fadeToBlack;
@@ -30,7 +30,7 @@ public class TitleSlideIn : MonoBehaviour
         done = false;
         timer = 0;
         fading = false;
-        timer2 = 0;
+        fadeTimer = 0;
     }
 
     // Update is called once per frame
@@ -70,8 +70,8 @@ public class TitleSlideIn : MonoBehaviour
         {
             // Mathf.Lerp clamps, so the alpha reaches 1 after one second of fading.
             fadeToBlack.color = new Color(fadeToBlack.color.r, fadeToBlack.color.g, fadeToBlack.color.b,
-                Mathf.Lerp(0f, 1f, timer2));
-            timer2 += Time.deltaTime;
+                Mathf.Lerp(0f, 1f, fadeTimer));
+            fadeTimer += Time.deltaTime;
         }
     }
 }
