@@ -32,7 +32,7 @@ public class Tentacle : MonoBehaviour
             var go = Instantiate(i == _segmentCount - 1 ? _bottom : _segment,
                 transform);
             go.GetComponent<Rigidbody2D>().MovePosition(
-                (Vector2)(transform.position + i * _separation * Vector3.down));
+                transform.position + i * _separation * Vector3.down);
             var joint = go.GetComponent<DistanceJoint2D>();
             joint.connectedBody = jointBody2d;
             joint.distance = _separation;
